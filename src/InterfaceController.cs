@@ -99,7 +99,7 @@ public class InterfaceController : MonoBehaviour
                 keyShift = keyChar - 'A' + 36;
             }
 
-            if (char.IsLetterOrDigit(currentChar))
+            if (currentChar < 128 && char.IsLetterOrDigit(currentChar)) // ASCII letters and digits only
             {
                 int shiftBase = char.IsDigit(currentChar) ? '0' : (char.IsUpper(currentChar) ? 'A' : 'a');
                 int currentCharBase = char.IsDigit(currentChar) ? 10 : 26;
@@ -112,7 +112,7 @@ public class InterfaceController : MonoBehaviour
             }
             else
             {
-                result += currentChar; // Non-alphanumeric characters remain unchanged
+                result += currentChar; // Non-alphanumeric and non-ASCII characters remain unchanged
             }
         }
 

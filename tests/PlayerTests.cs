@@ -71,5 +71,7 @@ public class PlayerTests
         string output = Play("Encrypt", "message: 9zZ y!", "key: 1bB", "Go", "Back", "Decrypt", "message: 0kK j!", "key: 1bB", "Go");
         Assert.Contains("Encrypted Message:\n0kK j!\n", output);
         Assert.EndsWith("Decrypted Message:\n9zZ y!\n", output);
+        // Non-ASCII letters and digits stay as they are, so they decrypt back.
+        Assert.EndsWith("Encrypted Message:\né٣\n", Play("Encrypt", "message: é٣", "key: b", "Go"));
     }
 }
